@@ -1,0 +1,5 @@
+// Les réglages du joueur : 1 activé, 0 désactivé.
+public class StoredData {
+    public static int music = 1;
+    public static int sound = 1;
+}
