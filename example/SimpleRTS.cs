@@ -5,7 +5,7 @@ using System.Reflection;
 using UnityEngine;
 
 public static class SimpleRTS {
-    public const string clipsGhost = "ghost_idle_hover ghost_hit_front ghost_hit_right ghost_loop_da_loop orc_attack_repeatedly orc_spin_attack orc_talk ghost_panic orc_die";
+    public const string clipsGhost = "ghost_idle_hover ghost_hit_front ghost_hit_right ghost_loop_da_loop ghost_attack_repeatedly ghost_spin_attack ghost_talk ghost_panic ghost_die";
     public const string clipsOrc = "orc_idle orc_ground_smash orc_attack_repeatedly orc_spin_attack orc_talk orc_panic orc_die";
 
     static void Main() {

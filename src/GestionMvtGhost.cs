@@ -43,11 +43,11 @@ public class GestionMvtGhost : MonoBehaviour {
                 case 2: animation.Play("ghost_hit_front"); break;
                 case 3: animation.Play("ghost_hit_right"); break;
                 case 4: animation.Play("ghost_loop_da_loop"); break;
-                case 5: animation.Play("orc_attack_repeatedly"); break;
-                case 6: animation.Play("orc_spin_attack"); break;
-                case 7: animation.Play("orc_talk"); break;
+                case 5: animation.Play("ghost_attack_repeatedly"); break;
+                case 6: animation.Play("ghost_spin_attack"); break;
+                case 7: animation.Play("ghost_talk"); break;
                 case 8: animation.Play("ghost_panic"); break; //crie à gorge déployée
-                case 9: animation.Play("orc_die"); break;
+                case 9: animation.Play("ghost_die"); break;
             }
             typeAnim = 0;
         }

@@ -47,7 +47,7 @@ public class TestsSimpleRTS {
 
     [Fact]
     public void MvtGhost() {
-        Assert.Contains("Ghost: plays animation orc_attack_repeatedly", Image("GestionMvtGhost.Attack"));
+        Assert.Contains("Ghost: plays animation ghost_attack_repeatedly", Image("GestionMvtGhost.Attack"));
         Assert.Equal("Ghost: plays animation ghost_panic\n", Image("GestionMvtGhost.Spin GestionMvtGhost.Panic GestionJeu.nbEquipe2=1"));
         Assert.Equal("", Image());
         Assert.Contains("Ghost: plays animation ghost_idle_hover", Image());
