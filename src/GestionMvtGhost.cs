@@ -25,7 +25,7 @@ public class GestionMvtGhost : MonoBehaviour {
         }
 
         foreach (string name in animNames) {
-            DebugConsole.Log("" + name);
+            DebugConsole.Log(name);
         }
     }
 

@@ -24,7 +24,7 @@ public class GestionMvtOrc : MonoBehaviour {
         }
 
         foreach (string name in animNames) {
-            DebugConsole.Log("" + name);
+            DebugConsole.Log(name);
         }
     }
 
